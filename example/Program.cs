@@ -93,8 +93,9 @@ public static class Program {
 
 	public static GameObject Find (string name) {
 		var transform = Object.FindObjectsOfType<Transform>().FirstOrDefault(t => t.name == name);
-		if (transform == null) Console.WriteLine("no object " + name);
-		return transform == null ? null : transform.gameObject;
+		if (transform != null) return transform.gameObject;
+		Console.WriteLine("no object " + name);
+		return null;
 	}
 
 	// Runs one typed command, then prints what the player sees.
@@ -155,7 +156,7 @@ public static class Program {
 		shown = Engine.quit || Application.loadedLevelName != level;
 		if (shown) Show();
 		if (Engine.quit) Console.WriteLine("quit");
-		else if (Application.loadedLevelName != level) Load(Application.loadedLevelName);
+		else if (shown) Load(Application.loadedLevelName);
 	}
 
 	static void Show () {

@@ -18,7 +18,7 @@ public class JobTests {
 		Engine.quit = false;
 	}
 
-	static string Texture (string name) { return Program.Find(name).renderer.material.mainTexture.name; }
+	static string TextureOf (string name) { return Program.Find(name).renderer.material.mainTexture.name; }
 
 	// Buttons at 1280x720: x 64, rows from y 144, 288, 432 and 576, each 120 high.
 	[Theory]
@@ -62,14 +62,14 @@ public class JobTests {
 	public void ArrowsWrapTheCatColour () {
 		Program.Load("MenuScene1");
 		Program.Run("wait 1");
-		Assert.Equal("CatOrange", Texture("MeTheCatMesh"));
+		Assert.Equal("CatOrange", TextureOf("MeTheCatMesh"));
 		Program.Run("click 1000 200");
 		Program.Run("wait 1");
-		Assert.Equal("CatBlack", Texture("MeTheCatMesh"));
+		Assert.Equal("CatBlack", TextureOf("MeTheCatMesh"));
 		Assert.Equal(1, PlayerPrefs.GetInt("CatColorChoose"));
 		Program.Run("click 700 200");
 		Program.Run("wait 1");
-		Assert.Equal("CatOrange", Texture("MeTheCatMesh"));
+		Assert.Equal("CatOrange", TextureOf("MeTheCatMesh"));
 		Assert.Equal(9, PlayerPrefs.GetInt("CatColorChoose"));
 	}
 
@@ -77,10 +77,10 @@ public class JobTests {
 	public void EachTapShowsTheNextTutorialPage () {
 		Program.Load("Tutorial");
 		Program.Run("wait 2");
-		Assert.Equal("tutorial1", Texture("Tutorial"));
+		Assert.Equal("tutorial1", TextureOf("Tutorial"));
 		for (int page = 2; page <= 5; page++) {
 			Program.Run("tap");
-			Assert.Equal("tutorial" + page, Texture("Tutorial"));
+			Assert.Equal("tutorial" + page, TextureOf("Tutorial"));
 		}
 		Program.Run("tap");
 		Assert.Equal("MenuScene1", Application.loadedLevelName);
