@@ -25,7 +25,7 @@ public class StartSceneSkript : MonoBehaviour {
 	public GameObject Loading;
 	
 	/// <summary>
-	/// Colour index, kept within 1 to 9 by the arrows; 9 shows orange.
+	/// Colour index, kept within 1 to 10 by the arrows; 9 shows orange.
 	/// </summary>
 	int ColorChooseVar = 9;
 	int ColorOfCat = 9;
@@ -62,16 +62,16 @@ public class StartSceneSkript : MonoBehaviour {
 		//ColorChooser
 		if (GUI.Button(new Rect(Screen.width / 10 * 5 , Screen.height / 10 * 2 , Screen.width /10, Screen.height / 7), LeftArrow)){
 			ColorChooseVar = ColorChooseVar - 1;
-			// Wraps 1 down to 9.
+			// Wraps 1 down to 10.
 			if (ColorChooseVar == 0){
-				ColorChooseVar = 9;
+				ColorChooseVar = 10;
 			}
 			
 		}
 		if (GUI.Button(new Rect(Screen.width / 10 * 7.7f, Screen.height / 10 * 2  , Screen.width /10, Screen.height / 7), RightArrow)){
 			ColorChooseVar = ColorChooseVar + 1;
-			// Wraps 9 up to 1.
-			if (ColorChooseVar == 10){
+			// Wraps 10 up to 1.
+			if (ColorChooseVar == 11){
 				ColorChooseVar = 1;
 			}
 		}

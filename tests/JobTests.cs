@@ -65,12 +65,15 @@ public class JobTests {
 		Assert.Equal("CatOrange", TextureOf("MeTheCatMesh"));
 		Program.Run("click 1000 200");
 		Program.Run("wait 1");
+		Assert.Equal("CatMiddleGrey", TextureOf("MeTheCatMesh"));
+		Program.Run("click 1000 200");
+		Program.Run("wait 1");
 		Assert.Equal("CatBlack", TextureOf("MeTheCatMesh"));
 		Assert.Equal(1, PlayerPrefs.GetInt("CatColorChoose"));
 		Program.Run("click 700 200");
 		Program.Run("wait 1");
-		Assert.Equal("CatOrange", TextureOf("MeTheCatMesh"));
-		Assert.Equal(9, PlayerPrefs.GetInt("CatColorChoose"));
+		Assert.Equal("CatMiddleGrey", TextureOf("MeTheCatMesh"));
+		Assert.Equal(10, PlayerPrefs.GetInt("CatColorChoose"));
 	}
 
 	[Fact]
