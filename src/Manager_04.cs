@@ -27,8 +27,6 @@ public class Manager_04 : MonoBehaviour {
 
 	void Update () 
 	{
-		Vector4 sphere = activator.position;
-		sphere.w = radius;
 		for(int i = 0; i < fragmentumObjects.Length; i++)
 		{
 			fragmentumObjects[i].UpdateActivatorSphere(activator.position, radius);
