@@ -20,7 +20,7 @@ public class SleepCatKI : MonoBehaviour {
 	bool newSleepChoice = false;
 	int SleepChoice;
 	int directionChoice;
-	float RotationSpeeed;
+	float RotationSpeed;
 	float ChoiceTimer;
 	float Realtimer;
 	float Realtime;
@@ -30,7 +30,7 @@ public class SleepCatKI : MonoBehaviour {
 		// Ticks are truncated to int, and every instance reseeds the shared generator.
 		UnityEngine.Random.seed = (int)DateTime.Now.Ticks;
 		directionChoice = UnityEngine.Random.Range(0, 4);
-		RotationSpeeed = UnityEngine.Random.Range (10, 50);
+		RotationSpeed = UnityEngine.Random.Range (10, 50);
 		ChoiceTimer = UnityEngine.Random.Range (1, 15);
 		Realtime = Time.realtimeSinceStartup;
 		// Integer Range excludes its upper bound, so this loops until the value is 1 or 2.
@@ -48,7 +48,7 @@ public class SleepCatKI : MonoBehaviour {
 				// Runs once per contact point, so several contacts turn the cat faster.
 				transform.Rotate(Vector3.up * 100 * Time.deltaTime);
 				directionChoice = 1;
-				RotationSpeeed = 15;
+				RotationSpeed = 15;
 				ChoiceTimer = 12;
 				Realtime = Time.realtimeSinceStartup;
 			}
@@ -131,16 +131,16 @@ public class SleepCatKI : MonoBehaviour {
 			if(Realtimer >= ChoiceTimer){
 				Realtime = Time.realtimeSinceStartup;
 				directionChoice = UnityEngine.Random.Range(0, 4);
-				RotationSpeeed = UnityEngine.Random.Range (10, 50);
+				RotationSpeed = UnityEngine.Random.Range (10, 50);
 				ChoiceTimer = UnityEngine.Random.Range (1, 15);
 			}
 			if (directionChoice == 1) {
-				transform.Rotate(Vector3.up * RotationSpeeed * Time.deltaTime);
+				transform.Rotate(Vector3.up * RotationSpeed * Time.deltaTime);
 				transform.Translate (Vector3.forward * Speed * Time.deltaTime);
 				CatMoves = true;
 			}
 			if (directionChoice == 2) {
-				transform.Rotate(Vector3.down * RotationSpeeed * Time.deltaTime);
+				transform.Rotate(Vector3.down * RotationSpeed * Time.deltaTime);
 				transform.Translate (Vector3.forward * Speed * Time.deltaTime);
 				CatMoves = true;
 			}
